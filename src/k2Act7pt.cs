@@ -1,0 +1,202 @@
+namespace k2Act7pt.Units {
+public sealed class k2Act7pt {
+  
+public static System.Reflection.Assembly actFrameWork;
+public static System.Reflection.ConstructorInfo cActFramework;
+public static object oActFramework;
+public static object oActContactManager;
+public static object oActNewContact;
+public static System.Reflection.MethodInfo mLogOn;
+public static System.Reflection.MethodInfo mIsLogOn;
+public static System.Reflection.MethodInfo mGetContacts;
+public static System.Reflection.MethodInfo mCreateContact;
+public static System.Reflection.MethodInfo getMethode (string MethodePath, string MethodeName, [System.Runtime.InteropServices.DefaultParameterValue(0)] int parameterCount) {
+  int K;
+  System.Type FEntryType;
+  int TempLPTypes;
+  System.Reflection.MethodInfo Result = null;
+  int TempLPTypes_2;
+  TempLPTypes = (actFrameWork.GetTypes() != null ? actFrameWork.GetTypes().Length : 0) - 1;
+  TempLPTypes_2 = 0;
+  if (TempLPTypes >= TempLPTypes_2) {
+    TempLPTypes++;
+    do {
+      System.Type[] LLTypes = actFrameWork.GetTypes();
+      FEntryType = LLTypes[TempLPTypes_2];
+      if (FEntryType.Name == MethodePath) {
+        System.Reflection.MethodInfo[] LLActMethodes = FEntryType.GetMethods();
+        int TempLPTypes_3;
+        K = (LLActMethodes != null ? LLActMethodes.Length : 0) - 1;
+        TempLPTypes_3 = 0;
+        if (K >= TempLPTypes_3) {
+          K++;
+          do {
+            if (parameterCount == 0) {
+              if (LLActMethodes[TempLPTypes_3].Name == MethodeName) {
+                Result = LLActMethodes[TempLPTypes_3];
+                return Result;
+              }
+            }
+            else if (LLActMethodes[TempLPTypes_3].Name == MethodeName) {
+              System.Reflection.ParameterInfo[] LPTypes = LLActMethodes[TempLPTypes_3].GetParameters();
+              if ((LPTypes != null ? LPTypes.Length : 0) == parameterCount) {
+                Result = LLActMethodes[TempLPTypes_3];
+                return Result;
+              }
+            }
+            TempLPTypes_3++;
+          } while (TempLPTypes_3 != K);
+        }
+      }
+      TempLPTypes_2++;
+    } while (TempLPTypes_2 != TempLPTypes);
+  }
+  return Result;
+}
+
+public static int LogOn (string UserName, string PassWord, string Host, string DbName) {
+  System.Type I;
+  int TempLPTypes, TempLPTypes_2;
+  object Ok;
+  int Result = -1;
+  PassWord = PassWord.Trim();
+  try {
+    actFrameWork = System.Reflection.Assembly.Load(@"Act.Framework,Version=""7.1.1.0"",PublicKeyToken=""EBF6B2FF4D0A08AA"",Culture=""neutral""");
+    System.Type[] LLTypes = actFrameWork.GetTypes();
+    k2Act7pt.cActFramework = null;
+    TempLPTypes = (LLTypes != null ? LLTypes.Length : 0) - 1;
+    TempLPTypes_2 = 0;
+    if (TempLPTypes >= TempLPTypes_2) {
+      TempLPTypes++;
+      do {
+        I = LLTypes[TempLPTypes_2];
+        if (I.Name == "ActFramework") {
+          System.Type[] PUISTypes = new System.Type[0];
+          k2Act7pt.cActFramework = I.GetConstructor(PUISTypes);
+        }
+        TempLPTypes_2++;
+      } while (TempLPTypes_2 != TempLPTypes);
+    }
+    k2Act7pt.mLogOn = k2Act7pt.getMethode("ActFramework", "LogOn", 4);
+    k2Act7pt.mIsLogOn = k2Act7pt.getMethode("ActFramework", "get_IsLoggedOn", 0);
+    object[] PPTypes = new object[0];
+    k2Act7pt.oActFramework = k2Act7pt.cActFramework.Invoke(PPTypes);
+    try {
+      Ok = k2Act7pt.mLogOn.Invoke(k2Act7pt.oActFramework, new object[4]{UserName, PassWord, Host, DbName});
+    }
+    catch (System.Exception e_2) {
+      System.Windows.Forms.MessageBox.Show(e_2.Message);
+    }
+    object[] PPTypes_2 = new object[0];
+    Ok = k2Act7pt.mIsLogOn.Invoke(k2Act7pt.oActFramework, PPTypes_2);
+    if (Ok.ToString() == "True") {
+      Result = 0;
+    }
+  }
+  catch (System.Exception e) {
+    System.Windows.Forms.MessageBox.Show(e.Message);
+  }
+  return Result;
+}
+
+public static void LogOff () {
+  object Ok;
+  System.Reflection.MethodInfo LActMethode = k2Act7pt.getMethode("ActFramework", "LogOff", 0);
+  try {
+    Ok = LActMethode.Invoke(k2Act7pt.oActFramework, new object[0]);
+  }
+  catch (System.Exception e) {
+    System.Windows.Forms.MessageBox.Show(e.Message);
+  }
+}
+
+public static void CreateContact (string FirstName, string MiddleName, string LastName) {
+  object oxContactFieldCollection;
+  System.Reflection.MethodInfo LxContactFieldCollection = k2Act7pt.getMethode("Contact", "set_FullName", 0);
+  System.Reflection.MethodInfo LContactFielSetNames = k2Act7pt.getMethode("ContactFieldCollection", "SetNameParts", 4);
+  System.Reflection.MethodInfo LactFieldCollection = k2Act7pt.getMethode("Contact", "get_ContactFields", 0);
+  k2Act7pt.mGetContacts = k2Act7pt.getMethode("ActFramework", "get_Contacts", 0);
+  k2Act7pt.mCreateContact = k2Act7pt.getMethode("ContactManager", "CreateContact", 0);
+  string FullName = FirstName;
+  if (!string.IsNullOrEmpty(MiddleName)) {
+    FullName = FullName + " " + MiddleName + " " + LastName;
+  }
+  else {
+    FullName = FullName + " " + LastName;
+  }
+  k2Act7pt.oActContactManager = k2Act7pt.mGetContacts.Invoke(k2Act7pt.oActFramework, new object[0]);
+  k2Act7pt.oActNewContact = k2Act7pt.mCreateContact.Invoke(k2Act7pt.oActContactManager, new object[0]);
+  oxContactFieldCollection = LactFieldCollection.Invoke(k2Act7pt.oActNewContact, new object[0]);
+  object Ok = LxContactFieldCollection.Invoke(k2Act7pt.oActNewContact, new object[1]{FullName});
+  try {
+    Ok = LContactFielSetNames.Invoke(oxContactFieldCollection, new object[4]{FullName, FirstName, MiddleName, LastName});
+  }
+  catch (System.Exception e) {
+    System.Windows.Forms.MessageBox.Show(e.Message);
+  }
+}
+
+public static void AddDataToContact (string DbFieldName, string Data) {
+  System.Reflection.MethodInfo LactContactField = k2Act7pt.getMethode("ContactFieldCollection", "set_Item", 3);
+  System.Reflection.MethodInfo L = k2Act7pt.getMethode("Contact", "get_ContactFields", 0);
+  System.Reflection.MethodInfo LactFieldCollection = L;
+  object ActFieldCollection = LactFieldCollection.Invoke(k2Act7pt.oActNewContact, new object[0]);
+  object Ok = LactContactField.Invoke(ActFieldCollection, new object[3]{DbFieldName, true, Data});
+}
+
+public static void UpdateContact () {
+  System.Reflection.MethodInfo LMutableEntity = k2Act7pt.getMethode("MutableEntity", "Update", 0);
+  System.Reflection.MethodInfo LactContactField = LMutableEntity;
+  object OK = LactContactField.Invoke(k2Act7pt.oActNewContact, new object[0]);
+}
+}
+}
+
+namespace Borland.Delphi {
+  public delegate void TVCLFreeNotify (object AInstance);
+  public delegate void TVCLInitLocaleOverride ();
+  public delegate void _FinalizeHandler ();
+  public delegate string TVCLGetClassName (System.Type AType, string ASuggestedName);
+
+[TSubrange()]
+[TInt32Subrange( - 2147483648, 2147483647, typeof(ByteBool))]
+public enum ByteBool : sbyte {
+  MinValue = 0,
+  MaxValue = -1,
+}
+public interface IFreeNotify {
+  void BeforeFree ();
+}
+public interface IProxySystemSupport {
+  bool GetMethodAddress ([TAliasType(typeof(a))] Borland.Delphi.a AClass, [System.Runtime.InteropServices.In()] string AName, out System.Reflection.MemberInfo ACode);
+}
+public interface ITextDeviceFactory {
+  int Open (Borland.Delphi.Text t, ushort Mode);
+  int Close (Borland.Delphi.Text t);
+}
+public enum TPackageFlag : byte {
+  pf_NeverBuild = 0,
+  pf_DesignOnly = 1,
+  pf_RunOnly = 2,
+  pfDuplicateEnable = 3,
+}
+[System.Serializable()]
+[System.FlagsAttribute()]
+[TSetElementType(typeof(TPackageFlag))]
+public enum TPackageFlags : byte {
+  pf_NeverBuild = 0x1,
+  pf_DesignOnly = 0x2,
+  pf_RunOnly = 0x4,
+  pfDuplicateEnable = 0x8,
+}
+public enum TTextLineBreakStyle : byte {
+  tlbsLF = 0,
+  tlbsCRLF = 1,
+}
+[TSubrange()]
+[TInt32Subrange( - 2147483648, 2147483647, typeof(WordBool))]
+public enum WordBool : short {
+  MinValue = 0,
+  MaxValue = -1,
+}
+}
