@@ -11,45 +11,45 @@ public static System.Reflection.MethodInfo mIsLogOn;
 public static System.Reflection.MethodInfo mGetContacts;
 public static System.Reflection.MethodInfo mCreateContact;
 public static System.Reflection.MethodInfo getMethode (string MethodePath, string MethodeName, [System.Runtime.InteropServices.DefaultParameterValue(0)] int parameterCount) {
-  int K;
+  int MethodeEnd;
   System.Type FEntryType;
-  int TempLPTypes;
+  int TypeEnd;
   System.Reflection.MethodInfo Result = null;
-  int TempLPTypes_2;
-  TempLPTypes = (actFrameWork.GetTypes() != null ? actFrameWork.GetTypes().Length : 0) - 1;
-  TempLPTypes_2 = 0;
-  if (TempLPTypes >= TempLPTypes_2) {
-    TempLPTypes++;
+  int TypeIndex;
+  TypeEnd = (actFrameWork.GetTypes() != null ? actFrameWork.GetTypes().Length : 0) - 1;
+  TypeIndex = 0;
+  if (TypeEnd >= TypeIndex) {
+    TypeEnd++;
     do {
       System.Type[] LLTypes = actFrameWork.GetTypes();
-      FEntryType = LLTypes[TempLPTypes_2];
+      FEntryType = LLTypes[TypeIndex];
       if (FEntryType.Name == MethodePath) {
         System.Reflection.MethodInfo[] LLActMethodes = FEntryType.GetMethods();
-        int TempLPTypes_3;
-        K = (LLActMethodes != null ? LLActMethodes.Length : 0) - 1;
-        TempLPTypes_3 = 0;
-        if (K >= TempLPTypes_3) {
-          K++;
+        int MethodeIndex;
+        MethodeEnd = (LLActMethodes != null ? LLActMethodes.Length : 0) - 1;
+        MethodeIndex = 0;
+        if (MethodeEnd >= MethodeIndex) {
+          MethodeEnd++;
           do {
             if (parameterCount == 0) {
-              if (LLActMethodes[TempLPTypes_3].Name == MethodeName) {
-                Result = LLActMethodes[TempLPTypes_3];
+              if (LLActMethodes[MethodeIndex].Name == MethodeName) {
+                Result = LLActMethodes[MethodeIndex];
                 return Result;
               }
             }
-            else if (LLActMethodes[TempLPTypes_3].Name == MethodeName) {
-              System.Reflection.ParameterInfo[] LPTypes = LLActMethodes[TempLPTypes_3].GetParameters();
-              if ((LPTypes != null ? LPTypes.Length : 0) == parameterCount) {
-                Result = LLActMethodes[TempLPTypes_3];
+            else if (LLActMethodes[MethodeIndex].Name == MethodeName) {
+              System.Reflection.ParameterInfo[] LParameters = LLActMethodes[MethodeIndex].GetParameters();
+              if ((LParameters != null ? LParameters.Length : 0) == parameterCount) {
+                Result = LLActMethodes[MethodeIndex];
                 return Result;
               }
             }
-            TempLPTypes_3++;
-          } while (TempLPTypes_3 != K);
+            MethodeIndex++;
+          } while (MethodeIndex != MethodeEnd);
         }
       }
-      TempLPTypes_2++;
-    } while (TempLPTypes_2 != TempLPTypes);
+      TypeIndex++;
+    } while (TypeIndex != TypeEnd);
   }
   return Result;
 }
