@@ -55,8 +55,8 @@ public static System.Reflection.MethodInfo getMethode (string MethodePath, strin
 }
 
 public static int LogOn (string UserName, string PassWord, string Host, string DbName) {
-  System.Type I;
-  int TempLPTypes, TempLPTypes_2;
+  System.Type FEntryType;
+  int TypeEnd, TypeIndex;
   object Ok;
   int Result = -1;
   PassWord = PassWord.Trim();
@@ -64,31 +64,28 @@ public static int LogOn (string UserName, string PassWord, string Host, string D
     actFrameWork = System.Reflection.Assembly.Load(@"Act.Framework,Version=""7.1.1.0"",PublicKeyToken=""EBF6B2FF4D0A08AA"",Culture=""neutral""");
     System.Type[] LLTypes = actFrameWork.GetTypes();
     k2Act7pt.cActFramework = null;
-    TempLPTypes = (LLTypes != null ? LLTypes.Length : 0) - 1;
-    TempLPTypes_2 = 0;
-    if (TempLPTypes >= TempLPTypes_2) {
-      TempLPTypes++;
+    TypeEnd = (LLTypes != null ? LLTypes.Length : 0) - 1;
+    TypeIndex = 0;
+    if (TypeEnd >= TypeIndex) {
+      TypeEnd++;
       do {
-        I = LLTypes[TempLPTypes_2];
-        if (I.Name == "ActFramework") {
-          System.Type[] PUISTypes = new System.Type[0];
-          k2Act7pt.cActFramework = I.GetConstructor(PUISTypes);
+        FEntryType = LLTypes[TypeIndex];
+        if (FEntryType.Name == "ActFramework") {
+          k2Act7pt.cActFramework = FEntryType.GetConstructor(System.Type.EmptyTypes);
         }
-        TempLPTypes_2++;
-      } while (TempLPTypes_2 != TempLPTypes);
+        TypeIndex++;
+      } while (TypeIndex != TypeEnd);
     }
     k2Act7pt.mLogOn = k2Act7pt.getMethode("ActFramework", "LogOn", 4);
     k2Act7pt.mIsLogOn = k2Act7pt.getMethode("ActFramework", "get_IsLoggedOn", 0);
-    object[] PPTypes = new object[0];
-    k2Act7pt.oActFramework = k2Act7pt.cActFramework.Invoke(PPTypes);
+    k2Act7pt.oActFramework = k2Act7pt.cActFramework.Invoke(new object[0]);
     try {
       Ok = k2Act7pt.mLogOn.Invoke(k2Act7pt.oActFramework, new object[4]{UserName, PassWord, Host, DbName});
     }
     catch (System.Exception e_2) {
       System.Windows.Forms.MessageBox.Show(e_2.Message);
     }
-    object[] PPTypes_2 = new object[0];
-    Ok = k2Act7pt.mIsLogOn.Invoke(k2Act7pt.oActFramework, PPTypes_2);
+    Ok = k2Act7pt.mIsLogOn.Invoke(k2Act7pt.oActFramework, new object[0]);
     if (Ok.ToString() == "True") {
       Result = 0;
     }
