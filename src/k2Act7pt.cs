@@ -108,9 +108,9 @@ public static void LogOff () {
 }
 
 public static void CreateContact (string FirstName, string MiddleName, string LastName) {
-  object oxContactFieldCollection;
-  System.Reflection.MethodInfo LxContactFieldCollection = k2Act7pt.getMethode("Contact", "set_FullName", 0);
-  System.Reflection.MethodInfo LContactFielSetNames = k2Act7pt.getMethode("ContactFieldCollection", "SetNameParts", 4);
+  object ActFieldCollection;
+  System.Reflection.MethodInfo LSetFullName = k2Act7pt.getMethode("Contact", "set_FullName", 0);
+  System.Reflection.MethodInfo LSetNameParts = k2Act7pt.getMethode("ContactFieldCollection", "SetNameParts", 4);
   System.Reflection.MethodInfo LactFieldCollection = k2Act7pt.getMethode("Contact", "get_ContactFields", 0);
   k2Act7pt.mGetContacts = k2Act7pt.getMethode("ActFramework", "get_Contacts", 0);
   k2Act7pt.mCreateContact = k2Act7pt.getMethode("ContactManager", "CreateContact", 0);
@@ -123,10 +123,10 @@ public static void CreateContact (string FirstName, string MiddleName, string La
   }
   k2Act7pt.oActContactManager = k2Act7pt.mGetContacts.Invoke(k2Act7pt.oActFramework, new object[0]);
   k2Act7pt.oActNewContact = k2Act7pt.mCreateContact.Invoke(k2Act7pt.oActContactManager, new object[0]);
-  oxContactFieldCollection = LactFieldCollection.Invoke(k2Act7pt.oActNewContact, new object[0]);
-  object Ok = LxContactFieldCollection.Invoke(k2Act7pt.oActNewContact, new object[1]{FullName});
+  ActFieldCollection = LactFieldCollection.Invoke(k2Act7pt.oActNewContact, new object[0]);
+  object Ok = LSetFullName.Invoke(k2Act7pt.oActNewContact, new object[1]{FullName});
   try {
-    Ok = LContactFielSetNames.Invoke(oxContactFieldCollection, new object[4]{FullName, FirstName, MiddleName, LastName});
+    Ok = LSetNameParts.Invoke(ActFieldCollection, new object[4]{FullName, FirstName, MiddleName, LastName});
   }
   catch (System.Exception e) {
     System.Windows.Forms.MessageBox.Show(e.Message);
@@ -135,16 +135,14 @@ public static void CreateContact (string FirstName, string MiddleName, string La
 
 public static void AddDataToContact (string DbFieldName, string Data) {
   System.Reflection.MethodInfo LactContactField = k2Act7pt.getMethode("ContactFieldCollection", "set_Item", 3);
-  System.Reflection.MethodInfo L = k2Act7pt.getMethode("Contact", "get_ContactFields", 0);
-  System.Reflection.MethodInfo LactFieldCollection = L;
+  System.Reflection.MethodInfo LactFieldCollection = k2Act7pt.getMethode("Contact", "get_ContactFields", 0);
   object ActFieldCollection = LactFieldCollection.Invoke(k2Act7pt.oActNewContact, new object[0]);
   object Ok = LactContactField.Invoke(ActFieldCollection, new object[3]{DbFieldName, true, Data});
 }
 
 public static void UpdateContact () {
   System.Reflection.MethodInfo LMutableEntity = k2Act7pt.getMethode("MutableEntity", "Update", 0);
-  System.Reflection.MethodInfo LactContactField = LMutableEntity;
-  object OK = LactContactField.Invoke(k2Act7pt.oActNewContact, new object[0]);
+  object OK = LMutableEntity.Invoke(k2Act7pt.oActNewContact, new object[0]);
 }
 }
 }
