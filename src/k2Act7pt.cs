@@ -154,7 +154,7 @@ namespace Borland.Delphi {
   public delegate string TVCLGetClassName (System.Type AType, string ASuggestedName);
 
 [TSubrange()]
-[TInt32Subrange( - 2147483648, 2147483647, typeof(ByteBool))]
+[TInt32Subrange(System.Int32.MinValue, System.Int32.MaxValue, typeof(ByteBool))]
 public enum ByteBool : sbyte {
   MinValue = 0,
   MaxValue = -1,
@@ -189,7 +189,7 @@ public enum TTextLineBreakStyle : byte {
   tlbsCRLF = 1,
 }
 [TSubrange()]
-[TInt32Subrange( - 2147483648, 2147483647, typeof(WordBool))]
+[TInt32Subrange(System.Int32.MinValue, System.Int32.MaxValue, typeof(WordBool))]
 public enum WordBool : short {
   MinValue = 0,
   MaxValue = -1,
