@@ -163,7 +163,7 @@ public interface IFreeNotify {
   void BeforeFree ();
 }
 public interface IProxySystemSupport {
-  bool GetMethodAddress ([TAliasType(typeof(a))] Borland.Delphi.a AClass, [System.Runtime.InteropServices.In()] string AName, out System.Reflection.MemberInfo ACode);
+  bool GetMethodAddress ([TAliasType(typeof(TClass))] Borland.Delphi.TClass AClass, [System.Runtime.InteropServices.In()] string AName, out System.Reflection.MemberInfo ACode);
 }
 public interface ITextDeviceFactory {
   int Open (Borland.Delphi.Text t, ushort Mode);

@@ -1,7 +1,7 @@
 // Stand-in for the Delphi for .NET runtime (Borland.Delphi), which no registry serves:
 // only the types and constructors that the Borland.Delphi part of src/k2Act7pt.cs names, empty.
 namespace Borland.Delphi {
-public class a {
+public class TClass {
 }
 public class Text {
 }
